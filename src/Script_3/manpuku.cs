@@ -19,6 +19,6 @@ private score score;
 	// Update is called once per frame
 	void Update () {
 		
-		label.text = score.manpuku.ToString ();	
+		label.text = score.manpuku_dosu.ToString ();	
 	}
 }

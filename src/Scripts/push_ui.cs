@@ -592,6 +592,8 @@ public class push_ui : MonoBehaviour {
 			|| transform.name == "k_7" || transform.name == "k_8" || transform.name == "k_9"
 			|| transform.name == "k_10") {
 			open_s ();
+			score.k_syurui = int.Parse (transform.name.Substring (2));
+			f_name_s.name_c ();
 			StartCoroutine (open_close (k_o_pane, k1_panel));
 		}
 

@@ -156,7 +156,48 @@ public class sakana_ai : MonoBehaviour {
 	}
 
 	private void ture_meirei (int mm) {
+		CatchController poi = GameObject.Find ("poi").GetComponent<CatchController> ();
+		transform.parent = poi.transform;
+		catchi_m = mm;
+		if (mm == 1) {
+			poi.catchi_r1 = true;
+			if (!poi.DamagingR1) {
+				poi.DamagingR1 = true;
+				poi.StartDamageR1 ();
+			}
+		} else if (mm == 2) {
+			poi.catchi_r2 = true;
+			if (!poi.DamagingR2) {
+				poi.DamagingR2 = true;
+				poi.StartDamageR2 ();
+			}
+		} else if (mm == 3) {
+			poi.catchi_l1 = true;
+			if (!poi.DamagingL1) {
+				poi.DamagingL1 = true;
+				poi.StartDamageL1 ();
+			}
+		} else if (mm == 4) {
+			poi.catchi_l2 = true;
+			if (!poi.DamagingL2) {
+				poi.DamagingL2 = true;
+				poi.StartDamageL2 ();
+			}
+		}
+		poi.ComboCount = poi.ComboCount + 1;
+	}
 
+	//ポイの4つの部分
+	private string[] poi_get = { "poi_get_r1", "poi_get_r2", "poi_get_l1", "poi_get_l2" };
+	private int catchi_m;
+
+	void OnTriggerEnter (Collider other) {
+		int mm = System.Array.IndexOf (poi_get, other.transform.name) + 1;
+		if (mm > 0 && catchi_f == 0) {
+			cancel_f ();
+			catchi_f = 1;
+			ture_meirei (mm);
+		}
 	}
 
 	public void nige_f2 () {
@@ -169,6 +210,20 @@ public class sakana_ai : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-
+		if (catchi_f == 1) {
+			CatchController poi = GameObject.Find ("poi").GetComponent<CatchController> ();
+			bool[] tsukami = { poi.catchi_r1, poi.catchi_r2, poi.catchi_l1, poi.catchi_l2 };
+			if (!tsukami [catchi_m - 1]) {
+				catchi_f = 0;
+				transform.parent = null;
+				if (poi.InBowl) {
+					poi.po_keisan ();
+					Destroy (gameObject);
+				} else {
+					col_t ();
+					f_move_off_f ();
+				}
+			}
+		}
 	}
 }
