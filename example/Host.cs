@@ -88,10 +88,11 @@ public static class host {
 	}
 
 	// an active object by NAME, or PARENT/NAME where two share a name
-	public static GameObject find (string path) {
+	public static GameObject find (string path) { return Engine.All ().FirstOrDefault (g => g.activeInHierarchy && named (g, path)); }
+
+	static bool named (GameObject g, string path) {
 		string[] p = path.Split ('/');
-		return Engine.All ().FirstOrDefault (g => g.activeInHierarchy && g.name == p[^1]
-			&& (p.Length == 1 || g.transform.parent != null && g.transform.parent.name == p[0]));
+		return g.name == p[^1] && (p.Length == 1 || g.transform.parent != null && g.transform.parent.name == p[0]);
 	}
 
 	// the active scene and its active objects, with each label's text and the place of what has a collider
@@ -112,8 +113,7 @@ public static class host {
 
 	// one object as Unity's inspector shows it: active, position, and its components' public values
 	public static string inspect (string path) {
-		string[] p = path.Split ('/');
-		GameObject g = Engine.All ().FirstOrDefault (o => o.name == p[^1] && (p.Length == 1 || o.transform.parent != null && o.transform.parent.name == p[0]));
+		GameObject g = Engine.All ().FirstOrDefault (o => named (o, path));
 		if (g == null) return "no " + path + "\n";
 		var s = new StringBuilder (g.name + (g.activeSelf ? " active " : " inactive ") + g.transform.position + " tag " + g.tag + "\n");
 		for (int i = 0; i < g.transform.childCount; i++) s.Append ("  child " + g.transform.GetChild (i).name + "\n");

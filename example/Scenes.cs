@@ -24,7 +24,7 @@ public static class scenes {
 
 	static GameObject go (string name, GameObject parent = null, bool active = true) {
 		var g = new GameObject (name);
-		g.transform.SetParent (parent?.transform);
+		g.transform.SetParent (parent?.transform, false);
 		g.SetActive (active);
 		return g;
 	}
@@ -204,14 +204,14 @@ public static class scenes {
 		var top = go ("ui_top");
 		var pet_name = add<k_name> ("k_name", top);
 		pet_name.gameObject.AddComponent<UILabel> ();
-		add<manpuku> ("manpuku", top).gameObject.AddComponent<UILabel> ();
+		var fullness = add<manpuku> ("manpuku", top).gameObject.AddComponent<UILabel> ();
 		h.BaitObject = wire ("BaitObject", top, h.timmer_on);
 		h.timmer = go ("timmer", top, false);
 		add<UISprite> ("gage", h.timmer).gameObject.AddComponent<esa_gage> ();
 		h.count = label ("count", h.timmer);
 		h.timmer_off = go ("timmer_off", top);
 		h.ui_col = add<ui_col> ("ui_col");
-		h.ui_col.labels = new[] { pet_name.GetComponent<UILabel> (), top.transform.GetChild (1).GetComponent<UILabel> (), h.count };
+		h.ui_col.labels = new[] { pet_name.GetComponent<UILabel> (), fullness, h.count };
 		h.ui_col.bg_col = Enumerable.Range (0, 10).Select (i => new Color (1 - i * 0.1f, 1, 0.5f + i * 0.05f)).ToArray ();
 
 		// the bait menu: a bait's button is there only while it is in stock
@@ -385,7 +385,7 @@ public static class scenes {
 		ene.tuto6 = panel ("tuto6", top);
 		ene.tuto6y = panel ("tuto6y", top);
 		ui ("s_modori2", top);
-		var spawner = add<BowlSpawner> ("BowlSpawner");
+		add<BowlSpawner> ("BowlSpawner");
 		fill ();
 	}
 

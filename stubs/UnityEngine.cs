@@ -124,15 +124,14 @@ namespace UnityEngine {
 			set { localRotation = up_t is null ? value : Quaternion.Inverse (up_t.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
-		public Transform parent {
-			get { return up_t; }
-			set { Vector3 p = position; Quaternion r = rotation; SetParent (value); position = p; rotation = r; }
-		}
-		// keeps the local pose, as Unity's SetParent(parent, false)
-		public void SetParent (Transform value) {
+		public Transform parent { get { return up_t; } set { SetParent (value, true); } }
+		public void SetParent (Transform value, bool worldPositionStays) {
+			Vector3 p = position;
+			Quaternion r = rotation;
 			up_t?.children.Remove (this);
 			up_t = value;
 			value?.children.Add (this);
+			if (worldPositionStays) { position = p; rotation = r; }
 		}
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 right => rotation * Vector3.right;
@@ -210,7 +209,7 @@ namespace UnityEngine {
 			if (o is GameObject go) {
 				foreach (var c in go.transform.children.ToList ()) kill (c.gameObject);
 				go.gone = true;
-				go.transform.SetParent (null);
+				go.transform.SetParent (null, false);
 				objects.Remove (go);
 			} else if (o is Component c) {
 				c.gone = true;
@@ -263,7 +262,7 @@ namespace UnityEngine {
 			var d = new GameObject (s.name) { tag = s.tag, active = s.active };
 			map[s] = d;
 			map[s.transform] = d.transform;
-			d.transform.SetParent (parent);
+			d.transform.SetParent (parent, false);
 			d.transform.localPosition = parent is null ? s.transform.position : s.transform.localPosition;
 			d.transform.localRotation = parent is null ? s.transform.rotation : s.transform.localRotation;
 			d.transform.localScale = s.transform.localScale;
