@@ -113,6 +113,12 @@ public static class scenes {
 				}
 	}
 
+	// KurageDisplay's kurageN (bought) or kurageNAlt (not bought)
+	static GameObject shows (KurageDisplay display, string field, GameObject g) {
+		typeof (KurageDisplay).GetField (field).SetValue (display, g);
+		return g;
+	}
+
 	static GameObject camera (float x, float y, float z, float pitch) {
 		var g = place (go ("Main Camera"), x, y, z);
 		g.tag = "MainCamera";
@@ -260,22 +266,18 @@ public static class scenes {
 		display.suisou_l = label ("suisou_l", nakama);
 		display.suisou_max = label ("suisou_max", nakama);
 		var shiiku = new FeedingManager[9];
-		var kurage_b = new GameObject[9];
 		for (int i = 1; i <= 8; i++) {
 			var kp = panel ("k_panel" + i);
 			var fname = input ("f_name", kp).gameObject.AddComponent<f_name_s> ();
 			shiiku[i] = add<FeedingManager> ("shiiku" + i, kp);
 			shiiku[i].gameObject.AddComponent<UILabel> ();
-			int n = i;
-			button<push_ui3> ("k_" + i + "np", kp, p => { p.haichi = h; p.shiiku = shiiku[n]; p.k_k_hyouji = display; p.ipai = ipai; });
-			button<push_ui3> ("k_" + i + "nm", kp, p => { p.haichi = h; p.shiiku = shiiku[n]; p.k_k_hyouji = display; });
+			var count = shiiku[i];
+			button<push_ui3> ("k_" + i + "np", kp, p => { p.haichi = h; p.shiiku = count; p.k_k_hyouji = display; p.ipai = ipai; });
+			button<push_ui3> ("k_" + i + "nm", kp, p => { p.haichi = h; p.shiiku = count; p.k_k_hyouji = display; });
 			ui ("k_retun2", kp, p => { p.k1_panel = kp; p.kurage_dashi = nakama; });
-			kurage_b[i] = go ("kurage" + i, nakama);
-			var k = ui ("k_" + i, kurage_b[i], p => { p.k_o_pane = nakama; p.k1_panel = kp; p.f_name_s = fname; });
-			k.gameObject.AddComponent<push_ui3> ();
+			var bought = shows (display, "kurage" + i, go ("kurage" + i, nakama));
+			ui ("k_" + i, bought, p => { p.k_o_pane = nakama; p.k1_panel = kp; p.f_name_s = fname; }).gameObject.AddComponent<push_ui3> ();
 		}
-		display.kurage1 = kurage_b[1]; display.kurage2 = kurage_b[2]; display.kurage3 = kurage_b[3]; display.kurage4 = kurage_b[4];
-		display.kurage5 = kurage_b[5]; display.kurage6 = kurage_b[6]; display.kurage7 = kurage_b[7]; display.kurage8 = kurage_b[8];
 		button<push_ui3> ("all_modoshi", nakama, p => {
 			p.k_k_hyouji = display;
 			p.shiiku1 = shiiku[1]; p.shiiku2 = shiiku[2]; p.shiiku3 = shiiku[3]; p.shiiku4 = shiiku[4];
@@ -446,19 +448,16 @@ public static class scenes {
 		add<ShopPanel> ("k_" + from + "_panel", top);
 		for (int i = from; i <= to; i++) {
 			var k = panel ("kura_k" + i, top);
-			int n = i;
 			ui ("kura" + i + "_yn", k, p => { p.k_o_pane = k; p.kura_tarinai = tarinai; p.kura_kounyu = kounyu; p.sumi = sumi; });
 			ui ("kura_n", k, p => p.k_o_pane = k);
 			ui ("kura" + i + "n", top, p => p.k1_panel = k);
 			if (i == 1) ui ("kura1", top, p => p.k1_panel = k);
 			add<UILabel> ("kakaku" + i + "n", top).gameObject.AddComponent<label_m> ();
 		}
-		var k_s = new GameObject[17];
-		for (int i = 1; i <= 8; i++) { k_s[i] = go ("kurage" + i, display.gameObject); k_s[i + 8] = go ("kurage" + i + "Alt", display.gameObject); }
-		display.kurage1 = k_s[1]; display.kurage2 = k_s[2]; display.kurage3 = k_s[3]; display.kurage4 = k_s[4];
-		display.kurage5 = k_s[5]; display.kurage6 = k_s[6]; display.kurage7 = k_s[7]; display.kurage8 = k_s[8];
-		display.kurage1Alt = k_s[9]; display.kurage2Alt = k_s[10]; display.kurage3Alt = k_s[11]; display.kurage4Alt = k_s[12];
-		display.kurage5Alt = k_s[13]; display.kurage6Alt = k_s[14]; display.kurage7Alt = k_s[15]; display.kurage8Alt = k_s[16];
+		for (int i = 1; i <= 8; i++) {
+			shows (display, "kurage" + i, go ("kurage" + i, display.gameObject));
+			shows (display, "kurage" + i + "Alt", go ("kurage" + i + "Alt", display.gameObject));
+		}
 		ui ("retun_kou", top, p => p.config = kounyu);
 		ui ("s_modori_bg", top);
 		fill ();
@@ -470,12 +469,9 @@ public static class scenes {
 		var (kounyu, tarinai) = shop_panels (top, "retun3");
 		for (int i = 1; i <= 9; i++) {
 			var k = panel ("bg_k" + i, top);
-			var shop = go ("bgkou_" + i, top, false);
-			var price = go ("price", shop);
-			var sold = go ("sold", shop, false);
+			var shop = go ("bgkou_" + i, top);
 			var p = shop.AddComponent<push_ui> ();
-			p.k1_panel = k; p.PriceTag = price; p.PriceSoldTag = sold;
-			shop.SetActive (true);
+			p.k1_panel = k; p.PriceTag = go ("price", shop); p.PriceSoldTag = go ("sold", shop, false);
 			ui ("bg" + i + "_y", k, y => { y.k_o_pane = k; y.k_o_pane2 = shop; y.kura_tarinai = tarinai; y.kura_kounyu = kounyu; });
 			ui ("retun3", k, r => r.k_o_pane = k);
 			foreach (var n in new[] { "kakaku_bg" + i, "name_bg_j" + i, "name_bg_e" + i }) add<UILabel> (n, shop).gameObject.AddComponent<label_m> ();
