@@ -159,14 +159,14 @@ namespace UnityEngine {
 		internal class Pending { public MonoBehaviour owner; public string method; public float due; }
 
 		// a new game: nothing alive, PlayerPrefs read again from their file
-		public static void Reset (int seed = 0) {
+		public static void Reset () {
 			foreach (var o in objects) o.gone = true;
 			objects.Clear (); routines.Clear (); invokes.Clear (); dying.Clear (); errors.Clear ();
 			Physics.touching.Clear ();
 			SceneManager.clear ();
 			frame = 0; loading = null; scene = "";
 			Input.set (false, false, false);
-			Random.InitState (seed);
+			Random.InitState (0);
 			PlayerPrefs.load ();
 		}
 
