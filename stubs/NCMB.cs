@@ -9,9 +9,7 @@ using System.Linq;
 using System.Text.Json;
 
 namespace NCMB {
-	public class NCMBException : Exception {
-		public NCMBException (string message) : base (message) { }
-	}
+	public class NCMBException : Exception { }
 
 	public class NCMBObject {
 		internal string className, objectId;

@@ -12,7 +12,6 @@ using System.Text.Json;
 namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime => Engine.dt;
-		public static float time => Engine.time;
 	}
 
 	public enum KeyCode { Mouse0 }
