@@ -412,6 +412,7 @@ public static class scenes {
 		var w = panel ("rank_w");
 		var name = input ("name_input", w);
 		button<name_p> ("ok_name_r", w, n => { n.UIInput = name; n.PanelRoot = w; n.self_name = r.self_name; });
+		ui ("ok_play", w, p => p.rank_w = w);
 		ui ("n_botton", null, p => p.rank_w = w);
 		ui ("s_modori", null);
 		fill ();
@@ -446,17 +447,19 @@ public static class scenes {
 		tuto.tuto5 = panel ("tuto5", top);
 		tuto.tuto6 = panel ("tuto6", top);
 		add<ShopPanel> ("k_" + from + "_panel", top);
+		// the buy buttons go with the not-bought look
+		var unbought = new GameObject[9];
+		for (int i = 1; i <= 8; i++) {
+			shows (display, "kurage" + i, go ("kurage" + i, display.gameObject));
+			unbought[i] = shows (display, "kurage" + i + "Alt", go ("kurage" + i + "Alt", display.gameObject));
+		}
 		for (int i = from; i <= to; i++) {
 			var k = panel ("kura_k" + i, top);
 			ui ("kura" + i + "_yn", k, p => { p.k_o_pane = k; p.kura_tarinai = tarinai; p.kura_kounyu = kounyu; p.sumi = sumi; });
 			ui ("kura_n", k, p => p.k_o_pane = k);
-			ui ("kura" + i + "n", top, p => p.k1_panel = k);
-			if (i == 1) ui ("kura1", top, p => p.k1_panel = k);
+			ui ("kura" + i + "n", unbought[i], p => p.k1_panel = k);
+			if (i == 1) ui ("kura1", unbought[i], p => p.k1_panel = k);
 			add<UILabel> ("kakaku" + i + "n", top).gameObject.AddComponent<label_m> ();
-		}
-		for (int i = 1; i <= 8; i++) {
-			shows (display, "kurage" + i, go ("kurage" + i, display.gameObject));
-			shows (display, "kurage" + i + "Alt", go ("kurage" + i + "Alt", display.gameObject));
 		}
 		ui ("retun_kou", top, p => p.config = kounyu);
 		ui ("s_modori_bg", top);

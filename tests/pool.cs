@@ -36,7 +36,7 @@ public class pool : play {
 	}
 
 	[Fact]
-	public void a_fish_dropped_outside_the_bowl_swims_on () {
+	public void a_fish_dropped_outside_the_bowl_swims_on_and_ends_the_combo () {
 		start ("sukui");
 		run ("wait 1");
 		GameObject fish = scoop ();
@@ -47,6 +47,10 @@ public class pool : play {
 		Assert.True (fish.GetComponent<Rigidbody> ().velocity.magnitude > 0);
 		Assert.Equal ("0", text ("hiki"));
 		Assert.False (poi.DamagingR1 || poi.DamagingR2 || poi.DamagingL1 || poi.DamagingL2);
+		scoop ();
+		to_bowl ();
+		Assert.Equal (("1", "13"), (text ("hiki"), text ("point")));
+		Assert.False (shown ("ComboPopup2"));
 	}
 
 	[Fact]
@@ -59,11 +63,10 @@ public class pool : play {
 		Assert.Equal ("0", text ("hiki"));
 	}
 
+	// the sections worn out together, breaking in the same frame
 	static void wear_out (string sections = "R1 R2 L1 L2") {
-		foreach (var s in sections.Split (' ')) {
-			typeof (CatchController).GetField ("Durability" + s).SetValue (poi, 0);
-			typeof (CatchController).GetMethod ("StartDamage" + s).Invoke (poi, null);
-		}
+		foreach (var s in sections.Split (' ')) typeof (CatchController).GetField ("Durability" + s).SetValue (poi, 0);
+		foreach (var s in sections.Split (' ')) typeof (CatchController).GetMethod ("StartDamage" + s).Invoke (poi, null);
 	}
 
 	[Fact]
@@ -106,25 +109,35 @@ public class pool : play {
 	}
 
 	[Fact]
-	public void the_third_worn_out_poi_goes_straight_to_the_result_keeping_a_better_best () {
-		start ("sukui", "tutorial=100 b_score=9");
+	public void the_third_worn_out_poi_goes_straight_to_the_result_once_keeping_a_better_best () {
+		start ("sukui", "tutorial=100 b_score=9 score_point=40");
 		run ("wait 1");
 		poi.koukoku_nokori = 1;
 		poi.hiki = 4;
-		wear_out ();
+		poi.point = 239;
+		wear_out ("L1 L2");
+		wear_out ("R1 R2");
 		run ("wait 2");
-		Assert.Equal (("result", 9), (Engine.scene, score.b_score));
-		Assert.Equal ("9", text ("score_b0"));
+		Assert.Equal (("result", 9, 279), (Engine.scene, score.b_score, PlayerPrefs.GetInt ("score_point")));
+		Assert.Equal (("9", "279"), (text ("score_b0"), text ("score_gt")));
 	}
 
 	[Fact]
-	public void a_tap_on_the_water_scares_the_fish_near_it () {
+	public void a_tap_on_the_water_scares_the_free_fish_near_it_and_not_a_held_one () {
 		start ("sukui");
 		run ("wait 1");
+		GameObject held = scoop ();
+		Vector3 seat = held.transform.localPosition;
+		var beside = new Vector3 (Math.Sign (seat.x) * 0.6f, 0, 0);
 		GameObject fish = free_fish ();
-		at_xz ("tap", fish.transform.position);
+		fish.transform.position = held.transform.position + beside * 2;
+		at_xz ("tap", held.transform.position + beside);
 		Assert.Equal ("mot1", fish.GetComponent<Animator> ().state);
 		Assert.Equal (2, fish.GetComponent<Rigidbody> ().velocity.magnitude, 1);
+		run ("wait 1");
+		Assert.Equal (any ("poi").transform, held.transform.parent);
+		Assert.Equal (seat, held.transform.localPosition);
+		Assert.Equal (Vector3.zero, held.GetComponent<Rigidbody> ().velocity);
 	}
 
 	[Fact]

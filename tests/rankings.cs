@@ -38,6 +38,8 @@ public class rankings : play {
 		run ("click n_botton", "type name_input taro2", "click ok_name_r", "wait 1.1");
 		Assert.Equal (("taro2", "taro2"), (text ("self_name"), PlayerPrefs.GetString ("name")));
 		Assert.False (shown ("rank_w"));
+		run ("click n_botton", "click ok_play", "wait 1.1");
+		Assert.False (shown ("rank_w"));
 		run ("click s_modori", "wait 1", "click config", "wait 1", "click ranking", "wait 1");
 		Assert.Equal ("ranking", Engine.scene);
 		Assert.Contains ("\"name\":\"taro2\",\"score\":20", ranking_store ());

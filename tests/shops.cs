@@ -13,6 +13,7 @@ public class shops : play {
 		run ("click kura_tarinai/ok_poi", "wait 0.6", "click kura1n", "click kura1_yn", "wait 0.5");
 		Assert.Equal ((100, 1, 1), (score.score_point, score.kurage1_1_pn, PlayerPrefs.GetInt ("kurage1_1_pn")));
 		Assert.True (shown ("kurage1") && !shown ("kurage1Alt") && shown ("kura_kounyu"));
+		Assert.False (shown ("kura1") || shown ("kura1n"));
 	}
 
 	[Fact]

@@ -138,6 +138,7 @@ public class CatchController : MonoBehaviour {
 		if(DurabilityR1==0 && DurabilityR2==0 && DurabilityL1==0 && DurabilityL2==0) {
 			if(score.tutorial == 100) {
 				if(koukoku_nokori==1) {
+					CancelInvoke("result_l");
 					Invoke("result_l",1.5f);
 				}
 				else if(!g_o_ones) {
@@ -146,6 +147,7 @@ public class CatchController : MonoBehaviour {
 				}
 			}
 			else {
+				CancelInvoke("result_l");
 				Invoke("result_l",1.5f);
 			}
 		}

@@ -211,6 +211,9 @@ public class sakana_ai : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (catchi_f == 1) {
+			if (master_move) {
+				cancel_f ();
+			}
 			CatchController poi = GameObject.Find ("poi").GetComponent<CatchController> ();
 			bool[] tsukami = { poi.catchi_r1, poi.catchi_r2, poi.catchi_l1, poi.catchi_l2 };
 			if (!tsukami [catchi_m - 1]) {
@@ -220,6 +223,7 @@ public class sakana_ai : MonoBehaviour {
 					poi.po_keisan ();
 					Destroy (gameObject);
 				} else {
+					poi.ComboCount = 0;
 					col_t ();
 					f_move_off_f ();
 				}
