@@ -35,38 +35,45 @@ public static class host {
 
 	static float num (string s) { return float.Parse (s, CultureInfo.InvariantCulture); }
 
+	const string usage = "lines: click NAME | type NAME TEXT | tap X Y | press X Y | move X Y | release | wait SECONDS | show [NAME] | prefs | quit";
+
 	// one input line; false when the player quits
 	public static bool line (string text) {
 		string[] w = text.Trim ().Split (' ', 3, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return true;
-		switch (w[0]) {
-		case "click":
-			GameObject b = find (w[1]);
-			if (b == null) Console.WriteLine ("no " + w[1]);
-			Engine.Step (() => b?.SendMessage ("OnClick"));
-			break;
-		case "type":
-			UIInput input = find (w[1])?.GetComponent<UIInput> ();
-			if (input == null) Console.WriteLine ("no input " + w[1]);
-			else input.label.text = w.Length > 2 ? w[2] : "";
-			break;
-		case "tap":
-			press (num (w[1]), num (w[2]));
-			release ();
-			break;
-		case "press": press (num (w[1]), num (w[2])); break;
-		case "move":
-			Input.Mouse (num (w[1]), num (w[2]), null);
-			Engine.Step ();
-			break;
-		case "release": release (); break;
-		case "wait": frames (num (w[1])); break;
-		case "show": Console.Write (w.Length > 1 ? inspect (w[1]) : show ()); break;
-		case "prefs":
-			foreach (var p in PlayerPrefs.All ()) Console.WriteLine (p.Key + " = " + p.Value);
-			break;
-		case "quit": quit (); return false;
-		default: Console.WriteLine ("lines: click NAME | type NAME TEXT | tap X Y | press X Y | move X Y | release | wait SECONDS | show [NAME] | prefs | quit"); break;
+		try {
+			switch (w[0]) {
+			case "click":
+				GameObject b = find (w[1]);
+				if (b == null) Console.WriteLine ("no " + w[1]);
+				Engine.Step (() => b?.SendMessage ("OnClick"));
+				break;
+			case "type":
+				UIInput input = find (w[1])?.GetComponent<UIInput> ();
+				if (input == null) Console.WriteLine ("no input " + w[1]);
+				else input.label.text = w.Length > 2 ? w[2] : "";
+				break;
+			case "tap":
+				press (num (w[1]), num (w[2]));
+				release ();
+				break;
+			case "press": press (num (w[1]), num (w[2])); break;
+			case "move":
+				Input.Mouse (num (w[1]), num (w[2]), null);
+				Engine.Step ();
+				break;
+			case "release": release (); break;
+			case "wait": frames (num (w[1])); break;
+			case "show": Console.Write (w.Length > 1 ? inspect (w[1]) : show ()); break;
+			case "prefs":
+				foreach (var p in PlayerPrefs.All ()) Console.WriteLine (p.Key + " = " + p.Value);
+				break;
+			case "quit": quit (); return false;
+			default: Console.WriteLine (usage); break;
+			}
+		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
+			// a line with a missing or mistyped number
+			Console.WriteLine (usage);
 		}
 		return true;
 	}

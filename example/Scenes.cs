@@ -411,7 +411,9 @@ public static class scenes {
 		add<ranking_on> ("ranking_on").gameObject.AddComponent<RankingUtility> ();
 		var w = panel ("rank_w");
 		var name = input ("name_input", w);
-		button<name_p> ("ok_name_r", w, n => { n.UIInput = name; n.PanelRoot = w; n.self_name = r.self_name; });
+		var cansel = panel ("cansel_w", w);
+		button<name_p2> ("ok_name2", cansel, n => n.PanelRoot = cansel);
+		button<name_p> ("ok_name_r", w, n => { n.UIInput = name; n.PanelRoot = w; n.self_name = r.self_name; n.cansel_w = cansel; });
 		ui ("ok_play", w, p => p.rank_w = w);
 		ui ("n_botton", null, p => p.rank_w = w);
 		ui ("s_modori", null);

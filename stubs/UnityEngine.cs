@@ -95,15 +95,18 @@ namespace UnityEngine {
 		internal bool started;
 		public void Invoke (string method, float time) { Engine.invokes.Add (new Engine.Pending { owner = this, method = method, due = Engine.time + time }); }
 		public void CancelInvoke (string method) { Engine.invokes.RemoveAll (i => i.owner == (object)this && i.method == method); }
-		public void StartCoroutine (IEnumerator routine) {
-			var r = new Engine.Routine { owner = this, body = routine };
-			Engine.routines.Add (r);
-			Engine.advance (r);
-		}
+		public void StartCoroutine (IEnumerator routine) { run (routine, null); }
 		public void StartCoroutine (string method) { StartCoroutine (method, null); }
 		public void StartCoroutine (string method, object arg) {
 			var m = Engine.method (GetType (), method);
-			StartCoroutine ((IEnumerator)m.Invoke (this, m.GetParameters ().Length == 0 ? null : new[] { arg }));
+			run ((IEnumerator)m.Invoke (this, m.GetParameters ().Length == 0 ? null : new[] { arg }), method);
+		}
+		// stops the coroutines started by that method's name
+		public void StopCoroutine (string method) { Engine.routines.RemoveAll (r => r.owner == this && r.name == method); }
+		void run (IEnumerator body, string name) {
+			var r = new Engine.Routine { owner = this, body = body, name = name };
+			Engine.routines.Add (r);
+			Engine.advance (r);
 		}
 		public static void print (object message) { Debug.Log (message); }
 	}
@@ -155,7 +158,7 @@ namespace UnityEngine {
 		internal static string loading;
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
-		internal class Routine { public MonoBehaviour owner; public IEnumerator body; public float wake; public int frame; }
+		internal class Routine { public MonoBehaviour owner; public string name; public IEnumerator body; public float wake; public int frame; }
 		internal class Pending { public MonoBehaviour owner; public string method; public float due; }
 
 		// a new game: nothing alive, PlayerPrefs read again from their file

@@ -67,6 +67,12 @@ public class aquarium : play {
 		Assert.Single (tagged ("Player"));
 		Assert.Equal (0, tagged ("Player")[0].GetComponent<CreatureAi> ().shibou);
 		Assert.True (new DateTime (long.Parse (PlayerPrefs.GetString ("m_startDateTime"))) > DateTime.Now.AddMinutes (-1));
+		// a pet that starved to 0 while away is dead when the tank opens, and a tap gives nothing
+		start ("load", "tutorial=100 manpuku_dosu=0 t_timer_on_m=1 m_startDateTime=" + ago (TimeSpan.Zero));
+		run ("wait 1");
+		Assert.Equal (2, find ("arowana(Clone)").GetComponent<CreatureAi> ().shibou);
+		at ("tap", find ("arowana(Clone)").transform.position);
+		Assert.Equal (0, score.score_point);
 	}
 
 	[Fact]
@@ -126,6 +132,7 @@ public class aquarium : play {
 		run ("click ipai", "wait 1", "click k_retun2", "wait 1", "click all_modoshi", "wait 0.1");
 		Assert.Equal ((0, 0, "0"), (score.tomo5, score.suisou_s, text ("shiiku5")));
 		Assert.Empty (tagged ("tomo5"));
+		Assert.Equal ((1, 1), (score.kurage5_1_pn, PlayerPrefs.GetInt ("kurage5_1_pn")));
 	}
 
 	[Fact]

@@ -157,7 +157,7 @@ public class pool : play {
 		start ("sukui", "tutorial=100 a_timer_on=1 zentai=0 a_startDateTime=" + ago (TimeSpan.FromSeconds (15)));
 		run ("wait 0.1");
 		int back = new[] { "koaka", "kaeru", "miru", "ebi", "zari" }.Sum (t => tagged (t).Length);
-		Assert.InRange (back, 14, 16);
+		Assert.InRange (back, 9, 11);
 		start ("sukui", "tutorial=100 a_timer_on=1 zentai=0 a_startDateTime=" + ago (TimeSpan.FromSeconds (40)));
 		run ("wait 0.1");
 		Assert.Equal (20, new[] { "koaka", "kaeru", "miru", "ebi", "zari" }.Sum (t => tagged (t).Length));

@@ -29,13 +29,20 @@ public class rankings : play {
 		Assert.Equal (new[] { "p9", "p8", "p7", "p5", "p3" }, new[] { 1, 2, 3, 4, 5 }.Select (i => text ("t_name" + i)));
 		Assert.Equal ("7", text ("t_score3"));
 		Assert.Equal (("p1", "6", "6"), (text ("self_name"), text ("self_jyuni"), text ("self_total")));
+		// two entries under the player's name: the better one is the player's
+		ranking_store ("{\"Score\":[{\"objectId\":\"a\",\"name\":\"p1\",\"score\":6},{\"objectId\":\"b\",\"name\":\"p1\",\"score\":2}]}");
+		restart ("ranking");
+		Assert.Equal (("6", "1"), (text ("self_score"), text ("self_jyuni")));
 	}
 
 	[Fact]
 	public void a_registered_player_renames_and_updates_the_best () {
 		ranking_store (board);
 		start ("ranking", "tutorial=100 name=taro name_f=1 b_score=20");
-		run ("click n_botton", "type name_input taro2", "click ok_name_r", "wait 1.1");
+		run ("click n_botton", "type name_input hana", "click ok_name_r");
+		Assert.True (shown ("cansel_w"));
+		Assert.Equal (board, ranking_store ());
+		run ("click ok_name2", "wait 1.1", "type name_input taro2", "click ok_name_r", "wait 1.1");
 		Assert.Equal (("taro2", "taro2"), (text ("self_name"), PlayerPrefs.GetString ("name")));
 		Assert.False (shown ("rank_w"));
 		run ("click n_botton", "click ok_play", "wait 1.1");
@@ -44,5 +51,9 @@ public class rankings : play {
 		Assert.Equal ("ranking", Engine.scene);
 		Assert.Contains ("\"name\":\"taro2\",\"score\":20", ranking_store ());
 		Assert.Equal (("1", "20"), (text ("self_jyuni"), text ("t_score1")));
+		// a saved name with no entry is refused too
+		start ("ranking", "tutorial=100 name=ghost name_f=1");
+		run ("click n_botton", "type name_input jiro", "click ok_name_r");
+		Assert.True (shown ("cansel_w"));
 	}
 }

@@ -77,7 +77,7 @@ public class name_p : MonoBehaviour {
 		nameQuery.CountAsync((int count, NCMB.NCMBException e)=>{
 
 			if(e != null){
-
+				cansel_w.SetActive(true);
 			}else{
 				if(count == 0) {
 					NCMB.NCMBObject TestClass = new NCMB.NCMBObject ("Score");
@@ -106,12 +106,18 @@ public class name_p : MonoBehaviour {
 	
 	public void renamePlayerName (string previousName, string newName)
 	{
+		NCMB.NCMBQuery<NCMB.NCMBObject> newQuery = new NCMB.NCMBQuery<NCMB.NCMBObject>("Score");
+		newQuery.WhereEqualTo ("name", newName);
+		newQuery.CountAsync ((int count, NCMB.NCMBException e2) => {
+			if (e2 != null || count > 0) {
+				cansel_w.SetActive (true);
+			} else {
 				NCMB.NCMBQuery<NCMB.NCMBObject> nameQuery = new NCMB.NCMBQuery<NCMB.NCMBObject>("Score");
 				nameQuery.WhereEqualTo ("name", previousName); 
 				nameQuery.FindAsync ((List<NCMB.NCMBObject> objList, NCMB.NCMBException e) => {
 		
 						if (e != null || objList.Count <= 0) {
-				
+								cansel_w.SetActive (true);
 						} else {
 								for (int i = 0; i < objList.Count; i++) {
 										objList [i] ["name"] = newName;
@@ -134,6 +140,8 @@ public class name_p : MonoBehaviour {
 						}
 				
 				});
+			}
+		});
 		}
    
 

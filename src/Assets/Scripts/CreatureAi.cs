@@ -172,7 +172,7 @@ public class CreatureAi : MonoBehaviour {
 		}
 
 		if (shibou == 0 && 
-		    score.manpuku_dosu > 1 && score.manpuku_dosu <= 10 && transform.tag == "Player" 
+		    score.manpuku_dosu >= 0 && score.manpuku_dosu <= 10 && transform.tag == "Player" 
 		    ) {
 			shibou = 1;
 
@@ -756,7 +756,7 @@ public class CreatureAi : MonoBehaviour {
 		
 		sc = tensu.ToString ();
 
-		score.score_point = score.score_point + score.s_tuch;
+		score.score_point = score.score_point + tensu;
 		
 		PlayerPrefs.SetInt ("score_point", score.score_point);
 		

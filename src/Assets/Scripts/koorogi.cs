@@ -73,6 +73,7 @@ public class koorogi : MonoBehaviour {
 		k_move = 0;
 		master_move = true;
 		
+		StopCoroutine("move_modo");
 		StartCoroutine("move_modo", 0f);
 
 	}

@@ -44,7 +44,7 @@ void Start () {
 	zari_max = 4;
 	huyo_point = 50;
 	zentai_fix = koaka_max + kaeru_max + miru_max + ebi_max + zari_max;
-	hukatu_time = tim / zentai_fix;
+	hukatu_time = (float)tim / zentai_fix;
 	ts1 = new TimeSpan(0, 0, 0, tim);
 	a_timer_on = PlayerPrefs.GetInt("a_timer_on");
 	RedFishInTank = PlayerPrefs.GetInt("koaka_k");
@@ -365,8 +365,10 @@ ts = endDateTime - DateTime.Now;
 }
 				if(hukatu_modo_on == 0){
 					hukatu_modo_on = 1;
+					if(a_timer_on == 0){
 					timmer_kidou();
 					PlayerPrefs.SetInt("a_timer_on",1);
+					}
 					StartCoroutine("hukatu_modo",hukatu_time);
 				}
 				kaihuku_i = Instantiate(RecoveryEffectPrefab);

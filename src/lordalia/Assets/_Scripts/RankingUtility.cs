@@ -8,7 +8,10 @@ public class RankingUtility : MonoBehaviour {
 
 	public void Auth () {
 		string name = PlayerPrefs.GetString ("name");
-		NCMBUser.LogInAsync (name, name, (NCMBException e) => {
+		//パスワードは公開される名前ではなく、端末ごとに一度だけ作って保存したもの
+		string pass = PlayerPrefs.GetString ("pass", System.Guid.NewGuid ().ToString ());
+		PlayerPrefs.SetString ("pass", pass);
+		NCMBUser.LogInAsync (name, pass, (NCMBException e) => {
 			if (e == null) {
 				currentPlayer = NCMBUser.CurrentUser.UserName;
 			}

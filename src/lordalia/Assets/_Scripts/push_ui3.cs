@@ -113,6 +113,8 @@ public class push_ui3 : MonoBehaviour {
 				foreach (var kura1 in all1) {
 					Destroy (kura1);
 				}
+				score.kurage2_1_pn = 1;
+				PlayerPrefs.SetInt ("kurage2_1_pn", 1);
 				shiiku2.keisan ();
 			}
 			if (score.kurage3_1_pn == 2) {
@@ -122,6 +124,8 @@ public class push_ui3 : MonoBehaviour {
 				foreach (var kura1 in all1) {
 					Destroy (kura1);
 				}
+				score.kurage3_1_pn = 1;
+				PlayerPrefs.SetInt ("kurage3_1_pn", 1);
 				shiiku3.keisan ();
 			}
 			if (score.kurage4_1_pn == 2) {
@@ -131,6 +135,8 @@ public class push_ui3 : MonoBehaviour {
 				foreach (var kura1 in all1) {
 					Destroy (kura1);
 				}
+				score.kurage4_1_pn = 1;
+				PlayerPrefs.SetInt ("kurage4_1_pn", 1);
 				shiiku4.keisan ();
 			}
 			if (score.kurage5_1_pn == 2) {
@@ -140,6 +146,8 @@ public class push_ui3 : MonoBehaviour {
 				foreach (var kura1 in all1) {
 					Destroy (kura1);
 				}
+				score.kurage5_1_pn = 1;
+				PlayerPrefs.SetInt ("kurage5_1_pn", 1);
 				shiiku5.keisan ();
 			}
 			if (score.kurage6_1_pn == 2) {
@@ -149,6 +157,8 @@ public class push_ui3 : MonoBehaviour {
 				foreach (var kura1 in all1) {
 					Destroy (kura1);
 				}
+				score.kurage6_1_pn = 1;
+				PlayerPrefs.SetInt ("kurage6_1_pn", 1);
 				shiiku6.keisan ();
 			}
 			if (score.kurage7_1_pn == 2) {
@@ -158,6 +168,8 @@ public class push_ui3 : MonoBehaviour {
 				foreach (var kura1 in all1) {
 					Destroy (kura1);
 				}
+				score.kurage7_1_pn = 1;
+				PlayerPrefs.SetInt ("kurage7_1_pn", 1);
 				shiiku7.keisan ();
 			}
 			if (score.kurage8_1_pn == 2) {
@@ -167,6 +179,8 @@ public class push_ui3 : MonoBehaviour {
 				foreach (var kura1 in all1) {
 					Destroy (kura1);
 				}
+				score.kurage8_1_pn = 1;
+				PlayerPrefs.SetInt ("kurage8_1_pn", 1);
 				shiiku8.keisan ();
 			}
 			score.suisou_s = 0;

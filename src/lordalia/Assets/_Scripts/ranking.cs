@@ -90,7 +90,7 @@ public class ranking : MonoBehaviour {
 						t_name5.text = n;
 						t_score5.text = s.ToString();
 					}
-					if (n == score.name) {
+					if (n == score.name && names.IndexOf (n) == i) {
 						self_name.text = n;
 						self_score.text = s.ToString();
 						self_jyuni.text = jyuni.ToString();

@@ -60,6 +60,7 @@ public class sakana_ai : MonoBehaviour {
 		k_move = 0;
 		f_move_on = false;
 		master_move = true;
+		StopCoroutine ("move_modo");
 		StartCoroutine ("move_modo", 0.0f);
 	}
 
@@ -203,6 +204,7 @@ public class sakana_ai : MonoBehaviour {
 	public void nige_f2 () {
 		anim.Play ("mot1");
 		nige = 1;
+		CancelInvoke ("k_move_f");
 		f_move_off_f ();
 	}
 
