@@ -539,7 +539,7 @@ public class CatchController : MonoBehaviour {
 			if (Physics.Raycast(ray, out hit, 1000.0f)) {
 				if (hit.collider.gameObject.transform.tag == "washi2" && isClick && !g_over_f && !rock_poi) {
 					if(!catchi_r1 && !catchi_r2 && !catchi_l1 && !catchi_l2 && !InBowl2 && !ones) {
-						se_i = Instantiate(GrabSoundPrefab) as GameObject;
+						se_i = Instantiate(GrabSoundPrefab);
 						ones = true;
 						drag = true;
 						Invoke("drag_off",0.5f);
@@ -566,7 +566,7 @@ public class CatchController : MonoBehaviour {
 				}
 				else if(hit.collider.gameObject.transform.tag == "soko" && isClick && !g_over_f && !rock_poi ||
 				hit.collider.gameObject.transform.tag == "kin" && isClick && !g_over_f && !rock_poi) {
-					tuch_Eff_i = Instantiate(tuch_Eff) as GameObject;
+					tuch_Eff_i = Instantiate(tuch_Eff);
 					tuch_Eff_i.transform.position = hit.point;
 					serchTag(hit.point);
 				}
@@ -585,7 +585,7 @@ public class CatchController : MonoBehaviour {
 			d_k = Vector3.Distance(target.transform.position,hit_p);
 			if(d_k < 1.6f) {
 
-				sakana_ai sai = target.GetComponent<sakana_ai>() as sakana_ai;
+				sakana_ai sai = target.GetComponent<sakana_ai>();
 				sai.nige_f2();
 			}
 		}

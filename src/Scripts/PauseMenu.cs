@@ -9,7 +9,7 @@ public class PauseMenu : MonoBehaviour {
 	
 	void Start () {
 		score = GameObject.Find("score").GetComponent<score>();
-		GoogleMobileAdsDemoScript = GameObject.Find("score").GetComponent<GoogleMobileAdsDemoScript>() as GoogleMobileAdsDemoScript;
+		GoogleMobileAdsDemoScript = GameObject.Find("score").GetComponent<GoogleMobileAdsDemoScript>();
 	}
 	
 	void Update () {

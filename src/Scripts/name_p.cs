@@ -29,11 +29,11 @@ public class name_p : MonoBehaviour {
 	
 	
 	void botton_s (){
-		se_i = (GameObject)Instantiate(botton_se);
+		se_i = Instantiate(botton_se);
 	}
 	
 	void open_s (){
-		se_i = (GameObject)Instantiate(open_se);
+		se_i = Instantiate(open_se);
 	}
 	
 	// Update is called once per frame

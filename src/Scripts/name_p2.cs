@@ -19,7 +19,7 @@ public class name_p2 : MonoBehaviour {
 	}
 	
 	void open_s (){
-		se_i = (GameObject)Instantiate(open_se);
+		se_i = Instantiate(open_se);
 	}
 	
 	// Update is called once per frame

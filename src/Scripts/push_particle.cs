@@ -7,7 +7,7 @@ public class push_particle : MonoBehaviour {
 	
 	}
 	public void push_p() {
-		particleSys = GetComponent<ParticleSystem>() as ParticleSystem;  
+		particleSys = GetComponent<ParticleSystem>();  
         particleSys.gravityModifier = -1;
 		Invoke("push_f",1.0f);
 		

@@ -278,7 +278,7 @@ public class haichi : MonoBehaviour {
 		Destroy(mode);
 	}
 	void tap_s(){
-		se_i = Instantiate(TapSound) as GameObject;
+		se_i = Instantiate(TapSound);
 	}
 	
 	public void bust_on(){
@@ -425,7 +425,7 @@ public class haichi : MonoBehaviour {
 		foreach(GameObject o in GameObject.FindGameObjectsWithTag("bg")){
 			Destroy(o);
 		}
-		bg_i = Instantiate(o1) as GameObject;
+		bg_i = Instantiate(o1);
 	}
 	
 	public void esaon(){
@@ -472,15 +472,15 @@ public class haichi : MonoBehaviour {
 		
 		#region カーブエサ
 		if(syurui == 1){
-			obj_i = Instantiate(BaitWhy) as GameObject;
+			obj_i = Instantiate(BaitWhy);
 		}else if(syurui == 2){
-			obj_i = Instantiate(esa_red) as GameObject;
+			obj_i = Instantiate(esa_red);
 		}else if(syurui == 3){
-			obj_i = Instantiate(esa_blue) as GameObject;
+			obj_i = Instantiate(esa_blue);
 		}else if(syurui == 4){
-			obj_i = Instantiate(esa_yell) as GameObject;
+			obj_i = Instantiate(esa_yell);
 		}else if(syurui == 5){
-			obj_i = Instantiate(esa_green) as GameObject;
+			obj_i = Instantiate(esa_green);
 		}
 
 		//エサ用の計算
@@ -500,7 +500,7 @@ public class haichi : MonoBehaviour {
 		anim.speed = ran;
 		#endregion
 		
-		water_se_i = Instantiate(water_se) as GameObject;
+		water_se_i = Instantiate(water_se);
 		karage_ai.suisou_ire();
 		
 		yield return (0);
@@ -559,7 +559,7 @@ public class haichi : MonoBehaviour {
 		ran_torqy = Random.Range(0f,90f);
 		ran_torqz = Random.Range(0f,90f);
 
-		obj_arowana = Instantiate(k_kazu) as GameObject;
+		obj_arowana = Instantiate(k_kazu);
 		obj_arowana.transform.position = new Vector3(ran_transx,ran_transy,ran_transz);
 		if(score.manpuku_dosu == 0){
 			obj_arowana.transform.rotation = Quaternion.Euler(180,100,0);
@@ -596,28 +596,28 @@ public class haichi : MonoBehaviour {
 			
 			if(syurui == 1){
 				hukusu1 = hukusu1 + 1;
-				obj_i = Instantiate(JellyfishPrefab1) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab1);
 			}else if(syurui == 2){
 				hukusu2 = hukusu2 + 1;
-				obj_i = Instantiate(JellyfishPrefab2) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab2);
 			}else if(syurui == 3){
 				hukusu3 = hukusu3 + 1;
-				obj_i = Instantiate(JellyfishPrefab3) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab3);
 			}else if(syurui == 4){
 				hukusu4 = hukusu4 + 1;
-				obj_i = Instantiate(JellyfishPrefab4) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab4);
 			}else if(syurui == 5){
 				hukusu5 = hukusu5 + 1;
-				obj_i = Instantiate(JellyfishPrefab5) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab5);
 			}else if(syurui == 6){
 				hukusu6 = hukusu6 + 1;
-				obj_i = Instantiate(JellyfishPrefab6) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab6);
 			}else if(syurui == 7){
 				hukusu7 = hukusu7 + 1;
-				obj_i = Instantiate(JellyfishPrefab7) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab7);
 			}else if(syurui == 8){
 				hukusu8 = hukusu8 + 1;
-				obj_i = Instantiate(JellyfishPrefab8) as GameObject;
+				obj_i = Instantiate(JellyfishPrefab8);
 			}
 			
 			obj_i.transform.position = new Vector3(ran_transx,ran_transy,ran_transz);
@@ -693,9 +693,9 @@ public class haichi : MonoBehaviour {
 	IEnumerator haichi_start (int syurui,Vector3 trans, Vector3 rot_s){
 		Destroy(obj_arowana);
 		if(syurui == 1){
-			obj_arowana = Instantiate(ArowanaPrefab) as GameObject;
+			obj_arowana = Instantiate(ArowanaPrefab);
 		}else if(syurui == 2){
-			obj_arowana = Instantiate(ArowanaAltPrefab) as GameObject;
+			obj_arowana = Instantiate(ArowanaAltPrefab);
 		}
 		obj_arowana.transform.position = trans;
 		obj_arowana.transform.rotation = Quaternion.Euler(rot_s);
@@ -713,21 +713,21 @@ public class haichi : MonoBehaviour {
 		print("koko3");
 
 		if(syurui == 1){
-			obj_i = Instantiate(JellyfishPrefab1) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab1);
 		}else if(syurui == 2){
-			obj_i = Instantiate(JellyfishPrefab2) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab2);
 		}else if(syurui == 3){
-			obj_i = Instantiate(JellyfishPrefab3) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab3);
 		}else if(syurui == 4){
-			obj_i = Instantiate(JellyfishPrefab4) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab4);
 		}else if(syurui == 5){
-			obj_i = Instantiate(JellyfishPrefab5) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab5);
 		}else if(syurui == 6){
-			obj_i = Instantiate(JellyfishPrefab6) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab6);
 		}else if(syurui == 7){
-			obj_i = Instantiate(JellyfishPrefab7) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab7);
 		}else if(syurui == 8){
-			obj_i = Instantiate(JellyfishPrefab8) as GameObject;
+			obj_i = Instantiate(JellyfishPrefab8);
 		}
 
 		obj_i.GetComponent<SphereCollider>().isTrigger = true;
@@ -748,7 +748,7 @@ public class haichi : MonoBehaviour {
 		float ran = Random.Range(0.4f,1.0f);
 		anim.speed = ran;
 		
-		water_se_i = Instantiate(water_se) as GameObject;
+		water_se_i = Instantiate(water_se);
 		karage_ai.suisou_ire();
 
 		yield return (0);
@@ -786,7 +786,7 @@ public class haichi : MonoBehaviour {
 			isClick = false;
 			if (Physics.Raycast(ray, out hit, 50))
 			{
-				GameObject effect = (GameObject)Instantiate(tuch_eff) as GameObject;
+				GameObject effect = Instantiate(tuch_eff);
 				effect.transform.position = hit.point;
 				kurage_target = serchTag(hit.point,"Player");
 				tap_s();

@@ -640,7 +640,7 @@ public class CreatureAi : MonoBehaviour {
 
 		Invoke ("suisou_ire2", 0.7f);
 
-		GameObject statrt_ef = Instantiate (start_eff) as GameObject;
+		GameObject statrt_ef = Instantiate (start_eff);
 		
 		statrt_ef.transform.position = transform.position;
 		statrt_ef.transform.parent = transform;
@@ -693,7 +693,7 @@ public class CreatureAi : MonoBehaviour {
 			
 			tru_col();
 			
-			GameObject ht_ef = Instantiate(hart_eff) as GameObject;
+			GameObject ht_ef = Instantiate(hart_eff);
 			ht_ef.transform.position = eff_pos.transform.position;
 			
 			score_txet (score.s_tuch);
@@ -772,7 +772,7 @@ public class CreatureAi : MonoBehaviour {
 		score_scal = new Vector3 (0.4f, 0.3f, 0.4f );
 		score_color = 1;
 		
-		GameObject tx_ef = Instantiate(scoreTextTemplate) as GameObject;
+		GameObject tx_ef = Instantiate(scoreTextTemplate);
 		
 		TextMesh text_score = tx_ef.transform.GetComponent<TextMesh>();
 		text_score.text = "+" + plus_pst;
