@@ -207,10 +207,7 @@ public class ShopPanel : MonoBehaviour {
 			Highlights[x].SetActive(true);
 			Overlays[x].SetActive(true);
 			
-			int i = kura_p -1 ;
-			string str = i.ToString();
-			
-			label0.text = str;
+			label0.text = (kura_p -1).ToString();
 	
 	}
 	

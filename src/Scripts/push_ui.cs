@@ -802,11 +802,7 @@ public class push_ui : MonoBehaviour {
 	void name_keisan (string k_n, int kazu, int syoji) {
 		for (int i = 0; i <= kazu; i++) {
 			if (syoji == i) {
-				int a = i;
-
-				string b = a.ToString ();
-				string c = k_n + b;
-				PlayerPrefs.SetString (c, UIInput.label.text);
+				PlayerPrefs.SetString (k_n + i.ToString (), UIInput.label.text);
 
 			}
 		}

@@ -496,8 +496,7 @@ public class haichi : MonoBehaviour {
 		obj_i.transform.rotation = Quaternion.Euler(ran_torqx,ran_torqy,ran_torqz);
 		CreatureAi karage_ai = obj_i.GetComponent<CreatureAi>();
 		Animator anim = obj_i.GetComponent<Animator> ();
-		float ran = Random.Range(0.4f,1.0f);
-		anim.speed = ran;
+		anim.speed = Random.Range(0.4f,1.0f);
 		#endregion
 		
 		water_se_i = Instantiate(water_se);
@@ -576,8 +575,7 @@ public class haichi : MonoBehaviour {
 		}
 		
 		Animator anim = obj_arowana.GetComponent<Animator> ();
-		float ran = Random.Range(0.4f,1.0f);
-		anim.speed = ran;
+		anim.speed = Random.Range(0.4f,1.0f);
 		
 		yield return (0);
 	}
@@ -626,8 +624,7 @@ public class haichi : MonoBehaviour {
 			karage_ai.f_move_on = true;
 			
 			Animator anim = obj_i.GetComponent<Animator> ();
-			float ran = Random.Range(0.4f,1.0f);
-			anim.speed = ran;
+			anim.speed = Random.Range(0.4f,1.0f);
 			
 			if(syurui == 1){
 				if(k_s>hukusu1){
@@ -701,8 +698,7 @@ public class haichi : MonoBehaviour {
 		obj_arowana.transform.rotation = Quaternion.Euler(rot_s);
 		CreatureAi karage_ai = obj_arowana.GetComponent<CreatureAi>();
 		Animator anim = obj_arowana.GetComponent<Animator> ();
-		float ran = Random.Range(0.4f,1.0f);
-		anim.speed = ran;
+		anim.speed = Random.Range(0.4f,1.0f);
 		
 		karage_ai.f_move_on = true;
 		yield return (0);
@@ -745,8 +741,7 @@ public class haichi : MonoBehaviour {
 		
 		CreatureAi karage_ai = obj_i.GetComponent<CreatureAi>();
 		Animator anim = obj_i.GetComponent<Animator> ();
-		float ran = Random.Range(0.4f,1.0f);
-		anim.speed = ran;
+		anim.speed = Random.Range(0.4f,1.0f);
 		
 		water_se_i = Instantiate(water_se);
 		karage_ai.suisou_ire();

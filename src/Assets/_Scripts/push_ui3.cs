@@ -274,9 +274,7 @@ public class push_ui3 : MonoBehaviour {
 	}
 	void dasu2(string k_name , int h1 , int h2, int size){
 		if (h1 < h2) {
-			int suji = score.suisou_s;
-			suji = suji + size;
-			if (suji <= score.suisou_max) {
+			if (score.suisou_s + size <= score.suisou_max) {
 				if (k_name == "k_1np") {
 					score.tomo1 = score.tomo1 + 1;
 					PlayerPrefs.SetInt ("tomo1", score.tomo1);

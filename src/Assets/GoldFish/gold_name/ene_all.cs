@@ -337,8 +337,7 @@ ts = endDateTime - DateTime.Now;
 				int d = ts.Hours*60*60;int all_조 = s +h + d;
 				int nokoru = tim-all_조;
 				
-						float kl = nokoru/hukatu_time;
-						t3 = (int)kl;
+						t3 = (int)(nokoru/hukatu_time);
 				hukatu2();
 			}
 			}
