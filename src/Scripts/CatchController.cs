@@ -580,8 +580,8 @@ public class CatchController : MonoBehaviour {
 	
 	void serchTag(Vector3 hit_p) {
 		float d_k = 0;
-		GameObject[] andObjects = GameObject.FindGameObjectsWithTag("kin");
-		foreach(GameObject target in andObjects) {
+		GameObject[] targets = GameObject.FindGameObjectsWithTag("kin");
+		foreach(GameObject target in targets) {
 			d_k = Vector3.Distance(target.transform.position,hit_p);
 			if(d_k < 1.6f) {
 

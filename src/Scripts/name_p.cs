@@ -80,11 +80,11 @@ public class name_p : MonoBehaviour {
 				cansel_w.SetActive(true);
 			}else{
 				if(count == 0) {
-					NCMB.NCMBObject TestClass = new NCMB.NCMBObject ("Score");
+					NCMB.NCMBObject userData = new NCMB.NCMBObject ("Score");
 
-					TestClass["name"] = name;
-					TestClass["score"] = score.b_score;
-					TestClass.SaveAsync ();
+					userData["name"] = name;
+					userData["score"] = score.b_score;
+					userData.SaveAsync ();
 					
 					score.n_f = 0;
 					score.name = UIInput.label.text;

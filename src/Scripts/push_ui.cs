@@ -760,16 +760,16 @@ public class push_ui : MonoBehaviour {
 			if (e != null) {
 				//エラー時
 			} else {
-				List<string> bodies = new List<string>();
+				List<string> names = new List<string>();
 				List<int> scores = new List<int>();
 				for (int i = 0; i < objList.Count; i++) {
-					string body = Convert.ToString(objList [i] ["name"]);
+					string name_i = Convert.ToString(objList [i] ["name"]);
 					int score_i = Convert.ToInt32 (objList [i] ["score"]);
-					bodies.Add(body);
+					names.Add(name_i);
 					scores.Add(score_i);
 					jyuni = jyuni + 1;
 
-					if (body == score.name) {
+					if (name_i == score.name) {
 						objList [i] ["score"] = score.b_score;
 						objList [i].SaveAsync ();
 						FadeManager.Instance.LoadLevel ("ranking",0.3f);

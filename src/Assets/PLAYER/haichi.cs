@@ -494,13 +494,13 @@ public class haichi : MonoBehaviour {
 		ran_torqz = Random.Range(0f,90f);
 		obj_i.transform.position = new Vector3(ran_transx,ran_transy,ran_transz);
 		obj_i.transform.rotation = Quaternion.Euler(ran_torqx,ran_torqy,ran_torqz);
-		CreatureAi karage_ai = obj_i.GetComponent<CreatureAi>();
+		CreatureAi kurage_ai = obj_i.GetComponent<CreatureAi>();
 		Animator anim = obj_i.GetComponent<Animator> ();
 		anim.speed = Random.Range(0.4f,1.0f);
 		#endregion
 		
 		water_se_i = Instantiate(water_se);
-		karage_ai.suisou_ire();
+		kurage_ai.suisou_ire();
 		
 		yield return (0);
 	}
@@ -567,11 +567,11 @@ public class haichi : MonoBehaviour {
 		}
 
 		scal_on = 1;
-		CreatureAi karage_ai = obj_arowana.GetComponent<CreatureAi>();
+		CreatureAi kurage_ai = obj_arowana.GetComponent<CreatureAi>();
 		if(score.manpuku_dosu == 0){
 			
 		}else{
-			karage_ai.f_move_on = true;
+			kurage_ai.f_move_on = true;
 		}
 		
 		Animator anim = obj_arowana.GetComponent<Animator> ();
@@ -620,8 +620,8 @@ public class haichi : MonoBehaviour {
 			
 			obj_i.transform.position = new Vector3(ran_transx,ran_transy,ran_transz);
 			obj_i.transform.rotation = Quaternion.Euler(ran_torqx,ran_torqy,ran_torqz);
-			CreatureAi karage_ai = obj_i.GetComponent<CreatureAi>();
-			karage_ai.f_move_on = true;
+			CreatureAi kurage_ai = obj_i.GetComponent<CreatureAi>();
+			kurage_ai.f_move_on = true;
 			
 			Animator anim = obj_i.GetComponent<Animator> ();
 			anim.speed = Random.Range(0.4f,1.0f);
@@ -696,11 +696,11 @@ public class haichi : MonoBehaviour {
 		}
 		obj_arowana.transform.position = trans;
 		obj_arowana.transform.rotation = Quaternion.Euler(rot_s);
-		CreatureAi karage_ai = obj_arowana.GetComponent<CreatureAi>();
+		CreatureAi kurage_ai = obj_arowana.GetComponent<CreatureAi>();
 		Animator anim = obj_arowana.GetComponent<Animator> ();
 		anim.speed = Random.Range(0.4f,1.0f);
 		
-		karage_ai.f_move_on = true;
+		kurage_ai.f_move_on = true;
 		yield return (0);
 	}
 	
@@ -739,12 +739,12 @@ public class haichi : MonoBehaviour {
 		obj_i.transform.position = new Vector3(ran_transx,ran_transy,ran_transz);
 		obj_i.transform.rotation = Quaternion.Euler(ran_torqx,ran_torqy,ran_torqz);
 		
-		CreatureAi karage_ai = obj_i.GetComponent<CreatureAi>();
+		CreatureAi kurage_ai = obj_i.GetComponent<CreatureAi>();
 		Animator anim = obj_i.GetComponent<Animator> ();
 		anim.speed = Random.Range(0.4f,1.0f);
 		
 		water_se_i = Instantiate(water_se);
-		karage_ai.suisou_ire();
+		kurage_ai.suisou_ire();
 
 		yield return (0);
 	}

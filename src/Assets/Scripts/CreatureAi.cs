@@ -439,9 +439,9 @@ public class CreatureAi : MonoBehaviour {
 		if(tach_modo == true){
 		
 			//ターゲット方向のベクトルを取得
-			Vector3 ddd = Quaternion.LookRotation( target_pos - this.transform.position ).eulerAngles;
+			Vector3 subVec = Quaternion.LookRotation( target_pos - this.transform.position ).eulerAngles;
 		
-			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler( ddd ), Time.deltaTime * tuch_r);
+			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler( subVec ), Time.deltaTime * tuch_r);
 		
 			dis_k = Vector3.Distance(transform.position, target_pos);
 
@@ -600,7 +600,7 @@ public class CreatureAi : MonoBehaviour {
 			shibou = 0;
 
 
-			score_txet(10);
+			score_text(10);
 			ran_target_pos_x = transform.position.x + Random.Range(3f ,-3f );
 			ran_target_pos_y = transform.position.y + Random.Range(3f , -3f );
 			ran_target_pos_z = transform.position.z  + Random.Range(3f ,-3f );
@@ -640,10 +640,10 @@ public class CreatureAi : MonoBehaviour {
 
 		Invoke ("suisou_ire2", 0.7f);
 
-		GameObject statrt_ef = Instantiate (start_eff);
+		GameObject start_ef = Instantiate (start_eff);
 		
-		statrt_ef.transform.position = transform.position;
-		statrt_ef.transform.parent = transform;
+		start_ef.transform.position = transform.position;
+		start_ef.transform.parent = transform;
 		
 		Invoke ("tru_col", 2);
 	
@@ -696,7 +696,7 @@ public class CreatureAi : MonoBehaviour {
 			GameObject ht_ef = Instantiate(hart_eff);
 			ht_ef.transform.position = eff_pos.transform.position;
 			
-			score_txet (score.s_tuch);
+			score_text (score.s_tuch);
 			
 			target_pos = pos;
 			
@@ -747,7 +747,7 @@ public class CreatureAi : MonoBehaviour {
 		
 	}
 
-	public void score_txet(int tensu){
+	public void score_text(int tensu){
 
 
 		

@@ -178,9 +178,9 @@ public class koorogi : MonoBehaviour {
 		if(k_move == 1){
 			
 			//ターゲット方向のベクトルを取得
-			Vector3 ddd = Quaternion.LookRotation (target_pos - this.transform.position).eulerAngles;
+			Vector3 subVec = Quaternion.LookRotation (target_pos - this.transform.position).eulerAngles;
 			
-			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (ddd), Time.deltaTime * r_ran_pw);
+			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (subVec), Time.deltaTime * r_ran_pw);
 		}
 	}
 	

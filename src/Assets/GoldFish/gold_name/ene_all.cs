@@ -334,8 +334,8 @@ ts = endDateTime - DateTime.Now;
 				if(tyuto_umi == true){tyuto_umi = false;
 					
 				int s = ts.Seconds;int h = ts.Minutes*60;
-				int d = ts.Hours*60*60;int all_조 = s +h + d;
-				int nokoru = tim-all_조;
+				int d = ts.Hours*60*60;int all_byou = s +h + d;
+				int nokoru = tim-all_byou;
 				
 						t3 = (int)(nokoru/hukatu_time);
 				hukatu2();
